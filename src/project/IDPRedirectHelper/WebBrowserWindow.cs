@@ -26,7 +26,7 @@ namespace OAuthHelper
 
         public void SetSize(int width, int height)
         {
-            System.Windows.Media.Matrix m = PresentationSource.FromVisual((System.Windows.Media.Visual)parentWindow).CompositionTarget.TransformToDevice;
+            System.Windows.Media.Matrix m = PresentationSource.FromVisual(parentWindow).CompositionTarget.TransformToDevice;
             double DpiWidthFactor = m.M11;
             double DpiHeightFactor = m.M22;
             parentWindow.Width = (width / DpiWidthFactor) + 32;
