@@ -55,7 +55,6 @@ namespace OAuthHelper
 
         void BrowserObj_Navigated(object sender, NavigationEventArgs e)
         {
-            string url = e.Uri.ToString();
         }
 
         void BrowserObj_Navigating(object sender, NavigatingCancelEventArgs e)
